@@ -1,0 +1,8 @@
+namespace PluginUpdater {
+    class Program {
+        static void Main(string[] args) {
+            UpdateManager program = new UpdateManager();
+            program.GetUpdate();
+        }
+    }
+}
