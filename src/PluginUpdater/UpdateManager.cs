@@ -9,11 +9,12 @@ namespace PluginUpdater {
 
         private string curVersion = "1";
         private string newVersion = "";
+        private string server = Environment.GetEnvironmentVariable("UPDATE_SERVER") ?? "https://updates.example";
         public void DownloadUpdate() {
-            string url = "https://updates.example/AutoUpdate.exe";
+            string url = server + "/AutoUpdate.exe";
             WebClient wc = new WebClient( );
             wc.DownloadFileCompleted+=new AsyncCompletedEventHandler(wc_DownloadFileCompleted);
-            wc.DownloadFileAsync(new Uri(url),Directory.GetCurrentDirectory()+"/PluginUpdater(1).exe");
+            wc.DownloadFileTaskAsync(new Uri(url),Directory.GetCurrentDirectory()+"/PluginUpdater(1).exe").Wait();
         }
 
         void wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e) {
@@ -24,7 +25,7 @@ namespace PluginUpdater {
 
         public void GetUpdate() {
             System.Net.WebClient wc = new System.Net.WebClient();
-            string webData = wc.DownloadString("https://updates.example/AutoUpdaterVersion.txt");
+            string webData = wc.DownloadString(server + "/AutoUpdaterVersion.txt");
             newVersion = webData;
             Console.WriteLine("CurVersion");
             Console.WriteLine(newVersion);
