@@ -32,7 +32,7 @@ namespace PluginUpdater {
 
             string compareData = "";
 
-            if (newVersion != compareData) {
+            if (newVersion != compareData && newVersion != curVersion) {
 
                 DownloadUpdate();
             }

@@ -9,6 +9,7 @@ using Xunit;
 public class UpdateManagerTests {
     [Theory]
     [InlineData("", "CurVersion")]
+    [InlineData("1", "CurVersion")]
     [InlineData("2", "Download Complete")]
     public void GetUpdateDownloadsOnlyANewVersion(string version, string expected) {
         byte[] update = { 1, 2, 3 };
@@ -30,7 +31,7 @@ public class UpdateManagerTests {
         listener.Stop();
         Assert.Contains(expected, output);
         string path = dir + "/PluginUpdater(1).exe";
-        if (version == "") Assert.False(File.Exists(path));
+        if (version != "2") Assert.False(File.Exists(path));
         else Assert.Equal(update, File.ReadAllBytes(path));
     }
 }
