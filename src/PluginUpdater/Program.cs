@@ -1,8 +1,8 @@
 namespace PluginUpdater {
     class Program {
         static void Main(string[] args) {
-            UpdateManager program = new UpdateManager();
-            program.GetUpdate();
+            UpdateManager updater = new UpdateManager();
+            updater.GetUpdate();
         }
     }
 }
